@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ClearChimneyManager : MonoBehaviour
+{
+    public Text Text1;
+    public Text Text2;
+    public Text Text3;
+    public Text Text4;
+    public string[] Solution;
+
+    void Start()
+    {
+
+    }
+
+    /// <summary>
+    /// Returns 1 only if each field contains its solution string; extra text still passes.
+    /// </summary>
+    public int Check()
+    {
+        if (Text1.text.Contains(Solution[0]) && Text2.text.Contains(Solution[1]) && Text3.text.Contains(Solution[2]) && Text4.text.Contains(Solution[3]))
+        {
+            return 1;
+        }
+        else
+        {
+            return 0;
+        }
+    }
+}

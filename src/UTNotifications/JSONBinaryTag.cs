@@ -1,0 +1,17 @@
+using System;
+namespace UTNotifications
+{
+    /// <summary>
+    /// Values start at 1, so 0 matches no tag.
+    /// </summary>
+    public enum JSONBinaryTag
+    {
+        Array = 1,
+        Class = 2,
+        Value = 3,
+        IntValue = 4,
+        DoubleValue = 5,
+        BoolValue = 6,
+        FloatValue = 7,
+    }
+}
