@@ -20,7 +20,7 @@ namespace Player
             GameObject manager = Kit.Make("SoundManager", null);
             manager.tag = "SoundManager";
             SoundManager sm = manager.AddComponent<SoundManager>();
-            manager.AddComponent<TimeCounter>();
+            TimeCounter timeCounter = manager.AddComponent<TimeCounter>();
             sm.Main = Kit.Audio("Main", manager.transform);
             sm.Alt = Kit.Audio("Alt", manager.transform);
             sm.Loop = Kit.Audio("Loop", manager.transform, true);
@@ -72,7 +72,7 @@ namespace Player
             Text pauseTitle = Kit.Label("PauseTitle", pause);
             Kit.Button("Resume", pause, "Resume", sm.PauseUnpause);
             Kit.Button("Disconnect", pause, "Disconnect", sm.DisconnecByPlayer);
-            Kit.Button("ResetGame", pause, "Reset game", sm.ResetGame);
+            Kit.Button("ResetGame", pause, "Reset game", sm.ResetGame, timeCounter.ResetTime);
 
             GameObject options = Kit.Make("OptionsPanel", pause, false);
             Kit.Button("OptionsButton", pause, "Options", () => options.SetActive(true));

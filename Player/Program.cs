@@ -18,7 +18,7 @@ namespace Player
     /// </summary>
     public static class Program
     {
-        const string Help = "commands: click NAME | type NAME TEXT | down NAME | up NAME | mouse X Y | key escape | wait SECONDS | look | quit";
+        const string Help = "commands: click NAME (or a button's LABEL) | type NAME TEXT | down NAME | up NAME | mouse X Y | key escape | wait SECONDS | look | quit";
 
         public static void Main()
         {
@@ -64,20 +64,21 @@ namespace Player
             if (words.Length == 0)
                 return;
             string target = words.Length > 1 ? words[1] : null;
+            string rest = words.Length > 1 ? command.Trim().Substring(words[0].Length).Trim() : null;
             string problem = null;
             switch (words[0])
             {
                 case "click" when target != null:
-                    problem = Host.Click(Host.Find(target));
+                    problem = Host.Click(Host.Find(rest) ?? ByLabel(rest));
                     break;
                 case "type" when target != null:
                     problem = Host.Type(Host.Find(target), words.Length > 2 ? words[2] : "");
                     break;
                 case "down" when target != null:
-                    problem = Host.PointerDown(Host.Find(target));
+                    problem = Host.PointerDown(Host.Find(rest));
                     break;
                 case "up" when target != null:
-                    problem = Host.PointerUp(Host.Find(target));
+                    problem = Host.PointerUp(Host.Find(rest));
                     break;
                 case "mouse" when words.Length == 3:
                     Host.SetPointer(float.Parse(words[1]), float.Parse(words[2]));
@@ -103,7 +104,14 @@ namespace Player
                     break;
             }
             if (problem != null)
-                view.Print("(" + words[0] + " " + target + ": " + problem + ")");
+                view.Print("(" + words[0] + " " + rest + ": " + problem + ")");
+        }
+
+        /// <summary>A shown button whose label reads the text, for buttons made at run time (the task list).</summary>
+        static GameObject ByLabel(string label)
+        {
+            return Host.Objects.FirstOrDefault(o => o.activeInHierarchy && o.GetComponent<Button>() != null
+                && o.GetComponentInChildren<Text>()?.text == label);
         }
     }
 
@@ -147,11 +155,17 @@ namespace Player
             choices = shown;
         }
 
-        /// <summary>Every button, toggle and input field shown now, with its label or text.</summary>
+        /// <summary>Every text, button, toggle, input field and pressable object shown now, with its label or text.</summary>
         public void Look()
         {
             foreach (GameObject o in Host.Objects.Where(o => o.activeInHierarchy))
             {
+                if (o.GetComponent<PointerTrigger>() != null)
+                    Print("  press " + o.name + " " + Label(o));
+                Text text = o.GetComponent<Text>();
+                if (text != null && text.text.Length > 0 && o.name != "TextOutput" && o.name != "BigTextOutput"
+                    && o.transform.parent?.gameObject.GetComponent<Selectable>() == null && o.transform.parent?.gameObject.GetComponent<PointerTrigger>() == null)
+                    Print("  text " + o.name + " \"" + Plain(text.text) + "\"");
                 Selectable control = o.GetComponent<Selectable>();
                 if (control == null || !control.enabled)
                     continue;

@@ -685,7 +685,7 @@ public partial class SoundManager : MonoBehaviour {
             yield return new WaitUntil(() => isMainPlaying());
             PlayAudio(StepsAudioFileName(cycle_steps[0])); yield return new WaitForSeconds(1f);
             yield return new WaitUntil(() => isMainPlaying());
-            StartCoroutine("S3055");
+            StartCoroutine("S3080");
         }
        
     }

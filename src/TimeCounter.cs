@@ -42,10 +42,11 @@ public class TimeCounter : MonoBehaviour {
         float sessionTime = timer;
         float oldTotalTime = PlayerPrefs.GetFloat("MinutesPlayed");
 
-        // The timer is not reset here, so each call adds the whole session so far.
         float newTotalTime = oldTotalTime + sessionTime / 60f;
 
         PlayerPrefs.SetFloat("MinutesPlayed", newTotalTime);
+        // The session so far is now in the total; counting starts again so it is not added twice.
+        timer = 0f;
     }
 
     public

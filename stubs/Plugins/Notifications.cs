@@ -49,7 +49,6 @@ namespace UTNotifications
 
         public bool Initialize(bool userPrivacyConsent, int badge, bool askPermission)
         {
-            Badge = badge;
             List<ReceivedNotification> scheduled = Scheduled();
             List<ReceivedNotification> due = scheduled.Where(n => n.time <= DateTime.Now).ToList();
             if (due.Count > 0)

@@ -212,13 +212,26 @@ namespace UnityEngine
             Selectable selectable = target.GetComponent<Selectable>();
             if (selectable == null || !selectable.enabled || !selectable.interactable)
                 return "not clickable";
-            if (selectable is Button button)
-                button.onClick.Invoke();
-            else if (selectable is Toggle toggle)
+            if (selectable is Toggle toggle)
                 toggle.isOn = toggle.group == null ? !toggle.isOn : true;
+            else if (selectable is Button button)
+                Handle(button.onClick, target.name);
             else
                 return "not clickable";
             return null;
+        }
+
+        /// <summary>An event's handlers run; an exception is logged and play goes on, as in Unity.</summary>
+        static void Handle(UnityEvent e, string name)
+        {
+            try
+            {
+                e.Invoke();
+            }
+            catch (Exception exception)
+            {
+                LogException(exception, name);
+            }
         }
 
         public static string Type(GameObject target, string text)
@@ -238,7 +251,7 @@ namespace UnityEngine
             PointerTrigger trigger = target?.GetComponent<PointerTrigger>();
             if (trigger == null || !target.activeInHierarchy)
                 return "nothing to press";
-            (down ? trigger.Down : trigger.Up).Invoke();
+            Handle(down ? trigger.Down : trigger.Up, target.name);
             return null;
         }
 
