@@ -41,12 +41,17 @@ namespace Player
             double frameClock = 0;
             while (!Host.QuitRequested)
             {
-                while (!Host.QuitRequested && commands.TryTake(out string command))
+                // Each command is the input of one frame, so a scene it loads is there for the next.
+                if (commands.TryTake(out string command))
                 {
                     Run(command, view);
+                    if (!Host.QuitRequested)
+                        Host.Step();
+                    view.Show();
                     frameClock = clock.Elapsed.TotalSeconds;
+                    continue;
                 }
-                if (commands.IsCompleted && !Host.QuitRequested)
+                if (commands.IsCompleted)
                     Application.Quit();
                 while (frameClock < clock.Elapsed.TotalSeconds && !Host.QuitRequested)
                 {
@@ -161,7 +166,7 @@ namespace Player
             foreach (GameObject o in Host.Objects.Where(o => o.activeInHierarchy))
             {
                 if (o.GetComponent<PointerTrigger>() != null)
-                    Print("  press " + o.name + " " + Label(o));
+                    Print(("  press " + o.name + " " + Label(o)).TrimEnd());
                 Text text = o.GetComponent<Text>();
                 if (text != null && text.text.Length > 0 && o.name != "TextOutput" && o.name != "BigTextOutput"
                     && o.transform.parent?.gameObject.GetComponent<Selectable>() == null && o.transform.parent?.gameObject.GetComponent<PointerTrigger>() == null)
