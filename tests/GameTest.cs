@@ -59,7 +59,11 @@ public abstract class GameTest : IDisposable
         Host.Step();
     }
 
-    /// <summary>Jumps to a segment the way a tester does: both holds down in the pause menu, the name typed, Go, resume.</summary>
+    /// <summary>
+    /// Jumps to a segment the way a tester does: both holds down in the pause menu, the name typed,
+    /// Go, resume. A puzzle the segment opened under the menu is closed by the first Resume, as
+    /// Back closes it; the tasks button opens it again.
+    /// </summary>
     protected static void Teleport(string segment)
     {
         Click("PauseButton");
@@ -68,5 +72,7 @@ public abstract class GameTest : IDisposable
         Type("SelectSegmentInput", segment);
         Click("SelectSegment");
         Click("Resume");
+        if (Time.timeScale == 0)
+            Click("Resume");
     }
 }

@@ -6,13 +6,11 @@ using Xunit;
 /// <summary>Jobs 9-20: the hunting game, the shooting stag, the puzzles, skipping and their texts.</summary>
 public class PuzzleTests : GameTest
 {
-    /// <summary>Jumps to the segment that opens a puzzle, leaves the pause menu (its first Back
-    /// closes the puzzle) and opens the puzzle again from the tasks button, as a player does.</summary>
+    /// <summary>Jumps to the segment that opens a puzzle and opens the puzzle again from the tasks button.</summary>
     static void OpenPuzzle(string segment, string panel)
     {
         EnterGame();
         Teleport(segment);
-        Click("Resume");
         Click("TasksButton");
         Assert.True(Find(panel).activeInHierarchy);
         Host.Step();

@@ -202,6 +202,24 @@ public class StoryTests : GameTest
     }
 
     [Fact]
+    public void TasksReopenTheRunningPuzzleAndBackOrEscapeCloseItWithoutPausing()
+    {
+        EnterGame();
+        Teleport("S3039");
+        Click("TasksButton");
+        Assert.True(Find("BuildBowPanel").activeInHierarchy);
+        Assert.False(Find("TasksPanel").activeInHierarchy);
+        Click("BackButton");
+        Assert.False(Find("BuildBowPanel").activeInHierarchy);
+        Assert.True(Find("TasksButton").activeInHierarchy);
+        Click("TasksButton");
+        Host.PressKey(KeyCode.Escape);
+        Host.Step();
+        Assert.False(Find("BuildBowPanel").activeInHierarchy);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
     public void TaskListButtonsStartTheirSegmentAndTheTasksButtonPulsesWhileThereAreTasks()
     {
         EnterGame();
