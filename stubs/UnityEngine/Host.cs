@@ -32,7 +32,7 @@ namespace UnityEngine
         internal static int? pendingScene;
 
         public static System.Random Random = new System.Random();
-        public static long Frame { get; private set; }
+        static long frame;
         public static int Scene { get; private set; } = -1;
         public static bool QuitRequested { get; private set; }
         public static readonly List<string> OpenedUrls = new List<string>();
@@ -70,7 +70,7 @@ namespace UnityEngine
             destroyQueue.Clear();
             pendingScene = null;
             Scene = -1;
-            Frame = 0;
+            frame = 0;
             Time.time = Time.realtime = 0;
             Time.timeScale = 1;
             Time.deltaTime = 0;
@@ -111,7 +111,7 @@ namespace UnityEngine
 
         public static void Step()
         {
-            Frame++;
+            frame++;
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtime += FrameTime;
@@ -130,7 +130,7 @@ namespace UnityEngine
                 if (b.started && b.isActiveAndEnabled)
                     SendMessage(b, "Update");
             foreach (Coroutine c in coroutines.ToArray())
-                if (!c.done && Frame > c.yieldedFrame && Ready(c))
+                if (!c.done && frame > c.yieldedFrame && Ready(c))
                     Resume(c);
             coroutines.RemoveAll(c => c.done);
             foreach (GameObject o in objects.ToArray())
@@ -536,7 +536,7 @@ namespace UnityEngine
                 return;
             }
             c.waitingFor = c.routine.Current;
-            c.yieldedFrame = Frame;
+            c.yieldedFrame = frame;
             if (c.waitingFor is WaitForSeconds wait)
                 c.resumeAt = Time.time + wait.seconds;
         }

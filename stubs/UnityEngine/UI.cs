@@ -104,13 +104,11 @@ namespace UnityEngine.UI
     {
         float current;
 
-        public float minValue { get; set; } = 0f;
-        public float maxValue { get; set; } = 1f;
-
+        /// <summary>Kept in the slider's range, 0 to 1.</summary>
         public float value
         {
             get => current;
-            set => current = Mathf.Clamp(value, minValue, maxValue);
+            set => current = Mathf.Clamp(value, 0, 1);
         }
     }
 

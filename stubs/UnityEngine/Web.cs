@@ -58,7 +58,6 @@ namespace UnityEngine
             }
         }
 
-        internal bool isDone => request.IsCompleted;
         internal void WaitUntilDone() => request.Wait();
         public string text => request.Result.text;
         public string error => request.Result.error;
