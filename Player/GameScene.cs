@@ -71,7 +71,7 @@ namespace Player
             Kit.Make<Animator>("PauseAnimation", pause);
             Text pauseTitle = Kit.Label("PauseTitle", pause);
             Kit.Button("Resume", pause, "Resume", sm.PauseUnpause);
-            Kit.Button("Disconnect", pause, "Disconnect", sm.DisconnecByPlayer);
+            Kit.Button("Disconnect", pause, "Disconnect", sm.DisconnecByPlayer, sm.PauseUnpause);
             Kit.Button("ResetGame", pause, "Reset game", sm.ResetGame, timeCounter.ResetTime);
 
             GameObject options = Kit.Make("OptionsPanel", pause, false);

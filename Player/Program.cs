@@ -24,6 +24,8 @@ namespace Player
         {
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Scenes.Register();
+            if (Enum.TryParse(Environment.GetEnvironmentVariable("GAME_PLATFORM"), out RuntimePlatform platform))
+                Host.Platform = platform;
             var view = new View(Console.Out);
             Host.LoadScene(0);
             view.Show();
@@ -120,7 +122,7 @@ namespace Player
         }
     }
 
-    /// <summary>What the player sees: new story lines, new choices, the scene, and the buttons on `look`.</summary>
+    /// <summary>What the player sees: new story lines, new choices, the scene, and on `look` the controls, the open full text and the tasks button's pulse.</summary>
     public class View
     {
         readonly TextWriter output;
@@ -168,7 +170,9 @@ namespace Player
                 if (o.GetComponent<PointerTrigger>() != null)
                     Print(("  press " + o.name + " " + Label(o)).TrimEnd());
                 Text text = o.GetComponent<Text>();
-                if (text != null && text.text.Length > 0 && o.name != "TextOutput" && o.name != "BigTextOutput"
+                if (o.name == "BigTextOutput")
+                    Print("  text BigTextOutput:\n    " + string.Join("\n    ", text.text.Split('\n').Where(l => l.Length > 0).Select(Plain)));
+                else if (text != null && text.text.Length > 0 && o.name != "TextOutput"
                     && o.transform.parent?.gameObject.GetComponent<Selectable>() == null && o.transform.parent?.gameObject.GetComponent<PointerTrigger>() == null)
                     Print("  text " + o.name + " \"" + Plain(text.text) + "\"");
                 Selectable control = o.GetComponent<Selectable>();
@@ -180,7 +184,8 @@ namespace Player
                 else if (control is Toggle toggle)
                     Print("  toggle " + o.name + " " + Label(o) + (toggle.isOn ? " (on)" : "") + state);
                 else
-                    Print("  " + control.GetType().Name.ToLower() + " " + o.name + " " + Label(o) + state);
+                    Print("  " + control.GetType().Name.ToLower() + " " + o.name + " " + Label(o) + state
+                        + (o.name == "TasksButton" && o.GetComponent<Animation>().enabled ? " (pulsing)" : ""));
             }
         }
 

@@ -48,6 +48,14 @@ public abstract class GameTest : IDisposable
 
     protected static string Story => SM.TextOutput.text;
 
+    /// <summary>What the start's `look` command prints now.</summary>
+    protected static string Look()
+    {
+        var output = new StringWriter();
+        new View(output).Look();
+        return output.ToString();
+    }
+
     protected static void RunUntil(Func<bool> condition, float maxSeconds = 120) => Assert.True(Host.RunUntil(condition, maxSeconds));
 
     /// <summary>Starts from the logo as a player with a saved language, and runs the game scene's first frame.</summary>

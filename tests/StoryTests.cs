@@ -104,7 +104,6 @@ public class StoryTests : GameTest
         Host.Run(2);
         Click("PauseButton");
         Click("Disconnect");
-        Click("Resume");
         Assert.Contains("psaDISCON", Story);
         RunUntil(() => Host.QuitRequested, 30);
         Assert.Contains("off01x4", Story);
@@ -182,6 +181,7 @@ public class StoryTests : GameTest
         Host.Run(6);
         Click("TOButton");
         Assert.Equal(Story, Get<Text>("BigTextOutput").text);
+        Assert.Contains("\n    con07\n", Look());
         Assert.False(Find("TasksButton").activeInHierarchy);
         Host.PressKey(KeyCode.Escape);
         Host.Step();
@@ -225,10 +225,12 @@ public class StoryTests : GameTest
         EnterGame();
         Host.Step();
         Assert.False(Find("TasksButton").GetComponent<Animation>().enabled);
+        Assert.DoesNotContain("(pulsing)", Look());
         Teleport("S0035");
         RunUntil(() => Find("TaskListButtonParent").transform.childCount > 1, 60);
         Host.Step();
         Assert.True(Find("TasksButton").GetComponent<Animation>().enabled);
+        Assert.Contains("button TasksButton \"Tasks\" (pulsing)", Look());
         Click("TasksButton");
         Assert.True(Find("TasksPanel").activeInHierarchy);
         GameObject goSouth = Host.Objects.First(o => o.activeInHierarchy && o.GetComponent<Button>() != null && o.GetComponentInChildren<Text>().text == "GO SOUTH");
