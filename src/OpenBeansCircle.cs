@@ -122,6 +122,8 @@ public class OpenBeansCircle : MonoBehaviour {
 				distance = curDistance;
 			}
 		}
+		// Until Update finds the slot under the moving piece, a release drops it back where it was.
+		Closest = StartingClosest;
 	}
 	public void OnDrag()
 	{

@@ -280,6 +280,9 @@ public class SafeAction : MonoBehaviour {
         if(isPlaying == true)
         {
             isPlaying = false;
+            // A stop can come before this round's first Update, so the slot is written from the dial here.
+            code = Mathf.Clamp(Mathf.RoundToInt(Dots.fillAmount * 100), 0, 99);
+            GetCode();
             StartCoroutine(TurnSound());
         }
     }
@@ -532,7 +535,7 @@ public class SafeAction : MonoBehaviour {
     }
     void CheckFirstLevel()
     {
-        // int.Parse needs every slot filled, and this holds because each round writes its slot
+        // int.Parse needs every slot filled, and this holds because each stop writes its round's slot
         // before the level is checked.
         if (int.Parse(CodeText[0]) >= Codes[0] && int.Parse(CodeText[0]) <= Codes[0] + toleration &&
             int.Parse(CodeText[1]) >= Codes[1] && int.Parse(CodeText[1]) <= Codes[1] + toleration &&

@@ -261,7 +261,7 @@ public partial class SoundManager : MonoBehaviour {
         StartCoroutine("DelayedStopLoop");
         yield return new WaitForSeconds(GetFloatFromFile("tms01403"));
         WriteText("lsa662x1");
-        yield return new WaitForSeconds(GetFloatFromFile("tmas01404"));
+        yield return new WaitForSeconds(GetFloatFromFile("tms01404"));
         WriteText("lsa662x2");
         yield return new WaitForSeconds(GetFloatFromFile("tms01405"));
         WriteText("lsa663");

@@ -492,6 +492,7 @@ public partial class SoundManager : MonoBehaviour
             // at the end of each line.
             text = arr.text.Split(char.Parse("\n"));
         }
+        arr.Dispose();
     }
 
     #endregion

@@ -805,10 +805,9 @@ public partial class SoundManager : MonoBehaviour {
             {
                 var LineOfText = text[i].Replace(";", string.Empty);
                 LineOfText = LineOfText.Replace("[" + ToFind + "]", string.Empty);
-                // float.Parse uses the current culture, so a value such as "1.5" reads differently
-                // where the comma is the decimal separator. A line that is not a number after
-                // stripping throws.
-                return float.Parse(LineOfText);
+                // The files write a point as the decimal separator in every language. A line that is
+                // not a number after stripping throws.
+                return float.Parse(LineOfText, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
         // A missing key yields 0 rather than an error.

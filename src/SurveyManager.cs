@@ -176,8 +176,8 @@ public class SurveyManager : MonoBehaviour {
         }
         form.AddField("Input10", Input10.text);
         form.AddField("Input11", Input11.text);
-        // Two decimals in the current culture: 12.3456 minutes becomes "12.35".
-        form.AddField("time", time.ToString("0.00"));
+        // Two decimals with a point in every culture: 12.3456 minutes becomes "12.35".
+        form.AddField("time", time.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
         
 
 

@@ -148,12 +148,16 @@ public class PuzzleTests : GameTest
     public void CirclePiecesSwapThroughPlaceholdersAndAWrongOrderIsPlayedBack()
     {
         OpenCircle();
-        Assert.Equal("12345678", Order);
         Drag("5", 1);
         Assert.Equal("52341678", Order);
         Assert.Equal(At("CirclePlace1"), At("5"));
         Assert.Equal(At("CirclePlace5"), At("1"));
         Assert.Equal(Find("CirclePlace5").transform.localEulerAngles, Find("1").transform.localEulerAngles);
+        Drag("1", 1);
+        Host.PointerDown(Find("5"));
+        Host.PointerUp(Find("5"));
+        Assert.Equal("12345678", Order);
+        Drag("5", 1);
         Drag("3", 3);
         Assert.Equal("52341678", Order);
 
@@ -267,6 +271,13 @@ public class PuzzleTests : GameTest
     {
         OpenPuzzle("S2110", "ClearChimney2Panel");
         Click("SafeStart");
+        for (int r = 0; r < 4; r++)
+        {
+            RunUntil(() => Get<AudioSource>("SafeRattle").isPlaying, 20);
+            Click("SafeStop");
+        }
+        RunUntil(() => Get<AudioSource>("SafeReset").isPlaying, 3);
+        RunUntil(() => Safe.Progress.fillAmount == 0, 5);
         Dial(4, code => code - 3);
         RunUntil(() => Get<AudioSource>("SafeReset").isPlaying, 3);
         Assert.Equal(1, Safe.level);

@@ -36,6 +36,12 @@ public class StoryTests : GameTest
         Host.Run(0.2f);
         Assert.Equal("COMP003", Clip);
         RunUntil(() => Story.Contains("lsa005"), 5);
+
+        Teleport("S3112");
+        RunUntil(() => Story.Contains("lsa662x1"), 5);
+        Host.Run(0.3f);
+        Assert.DoesNotContain("lsa662x2", Story);
+        RunUntil(() => Story.Contains("lsa662x2"), 1);
     }
 
     [Fact]

@@ -116,12 +116,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Time.realtime += FrameTime;
 
-            foreach (MonoBehaviour b in Behaviours())
-                if (b.awoken && !b.started && b.isActiveAndEnabled)
-                {
-                    b.started = true;
-                    SendMessage(b, "Start");
-                }
+            StartNew();
             if (Time.deltaTime > 0)
                 foreach (MonoBehaviour b in Behaviours())
                     if (b.started && b.isActiveAndEnabled)
@@ -140,6 +135,17 @@ namespace UnityEngine
                     (c as Animation)?.Advance(Time.deltaTime);
                 }
             EndFrame();
+        }
+
+        /// <summary>Start runs before a behaviour's first Update and before any input reaches it.</summary>
+        static void StartNew()
+        {
+            foreach (MonoBehaviour b in Behaviours())
+                if (b.awoken && !b.started && b.isActiveAndEnabled)
+                {
+                    b.started = true;
+                    SendMessage(b, "Start");
+                }
         }
 
         static void EndFrame()
@@ -224,6 +230,7 @@ namespace UnityEngine
         /// <summary>An event's handlers run; an exception is logged and play goes on, as in Unity.</summary>
         static void Handle(UnityEvent e, string name)
         {
+            StartNew();
             try
             {
                 e.Invoke();

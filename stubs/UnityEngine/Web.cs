@@ -21,7 +21,7 @@ namespace UnityEngine
     /// A GET, or a url-encoded POST of a form. When Host.SiteAddress is set, it replaces the scheme
     /// and host of the address, so the game's fixed site addresses reach the local stand-in site.
     /// </summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task<(string text, string error)> request;
@@ -61,6 +61,11 @@ namespace UnityEngine
         internal void WaitUntilDone() => request.Wait();
         public string text => request.Result.text;
         public string error => request.Result.error;
+
+        /// <summary>The response is already released once it is read; nothing else is held.</summary>
+        public void Dispose()
+        {
+        }
     }
 }
 
