@@ -148,6 +148,7 @@ public class PuzzleTests : GameTest
     public void CirclePiecesSwapThroughPlaceholdersAndAWrongOrderIsPlayedBack()
     {
         OpenCircle();
+        Assert.Equal("12345678", Order);
         Drag("5", 1);
         Assert.Equal("52341678", Order);
         Assert.Equal(At("CirclePlace1"), At("5"));
