@@ -10,9 +10,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 21-27: the survey and the age and gender picks after it, mail a friend, chapter-2
-/// interest, sharing and rating, play time, and clicks through a round button's corners. The
-/// site stand-in runs in-process; a site that was started and stopped stands for a site down.
+/// The survey and the age and gender picks after it, mail a friend, chapter-2 interest,
+/// sharing and rating, play time, and clicks through a round button's corners. The site
+/// stand-in runs in-process; a site that was started and stopped stands for a site down.
 /// </summary>
 public class FormTests : GameTest, IDisposable
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9-20: the hunting game, the shooting stag, the puzzles, skipping and their texts.</summary>
+/// <summary>The hunting game, the shooting stag, the puzzles, skipping and their texts.</summary>
 public class PuzzleTests : GameTest
 {
     /// <summary>Jumps to the segment that opens a puzzle and opens the puzzle again from the tasks button.</summary>

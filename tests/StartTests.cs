@@ -5,7 +5,7 @@ using UnityEngine;
 using UTNotifications;
 using Xunit;
 
-/// <summary>Jobs 1-4: the logo switch, the expansion-file check, the language choice and the intro panels.</summary>
+/// <summary>The logo switch, the expansion-file check, the language choice and the intro panels.</summary>
 public class StartTests : GameTest
 {
     void ShowLogo()

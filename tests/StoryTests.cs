@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using UTNotifications;
 using Xunit;
 
-/// <summary>Jobs 5-8: the story, timed breaks, the player's disconnect, retry, reset and teleport, and the panels.</summary>
+/// <summary>The story, timed breaks, the player's disconnect, retry, reset and teleport, and the panels.</summary>
 public class StoryTests : GameTest
 {
     static bool Voice => SM.Main.isPlaying || SM.Alt.isPlaying;
