@@ -46,15 +46,15 @@ public partial class SoundManager : MonoBehaviour {
 		// after the disconnect sequence has begun, never exactly at the moment of the call. For
 		// example, DisconnectPush(60) stores and schedules now + 63 s.
 		time += 3;
-		DateTime time2 = DateTime.Now.AddSeconds(time);
+		DateTime resumeTime = DateTime.Now.AddSeconds(time);
 
 		// The wait target is stored as DateTime.ToBinary() text, so whatever reads "ToWait" must
 		// parse it as a long and use DateTime.FromBinary to restore it. Any other format written
 		// here would break that read.
-		PlayerPrefs.SetString("ToWait", time2.ToBinary().ToString());
+		PlayerPrefs.SetString("ToWait", resumeTime.ToBinary().ToString());
 
 		// UTNotifications
-		UTNotifications.Manager.Instance.ScheduleNotification(time2, "The Girl Who Sold the World", "Incoming message", 1, null, "tgwstw", -1);
+		UTNotifications.Manager.Instance.ScheduleNotification(resumeTime, "The Girl Who Sold the World", "Incoming message", 1, null, "tgwstw", -1);
 
 		// The coroutine is started by name, so renaming Disconnect silently breaks this call with
 		// no compile error. This also means StopCoroutine("Disconnect") can stop it.
@@ -62,14 +62,12 @@ public partial class SoundManager : MonoBehaviour {
 		#endregion
 	}
 
-	void DisconnectPush(DateTime DateTime) {
+	void DisconnectPush(DateTime resumeTime) {
 		#region Agora
-		DateTime time = DateTime;
-
-		PlayerPrefs.SetString("ToWait", time.ToBinary().ToString());
+		PlayerPrefs.SetString("ToWait", resumeTime.ToBinary().ToString());
 
 		// UTNotifications
-		UTNotifications.Manager.Instance.ScheduleNotification(time, "The Girl Who Sold the World", "Incoming message", 1, null, "tgwstw", -1);
+		UTNotifications.Manager.Instance.ScheduleNotification(resumeTime, "The Girl Who Sold the World", "Incoming message", 1, null, "tgwstw", -1);
 
 		StartCoroutine("Disconnect");						
 		#endregion
@@ -78,23 +76,21 @@ public partial class SoundManager : MonoBehaviour {
 
 	void Push(int time) {
 		#region Agora		
-		DateTime time2 = DateTime.Now.AddSeconds(time);
+		DateTime resumeTime = DateTime.Now.AddSeconds(time);
 
-		PlayerPrefs.SetString("ToWait", time2.ToBinary().ToString());
+		PlayerPrefs.SetString("ToWait", resumeTime.ToBinary().ToString());
 
 		// UTNotifications
-		UTNotifications.Manager.Instance.ScheduleNotification(time2, "The Girl Who Sold the World", "Incoming message", 1, null, "tgwstw", -1);						
+		UTNotifications.Manager.Instance.ScheduleNotification(resumeTime, "The Girl Who Sold the World", "Incoming message", 1, null, "tgwstw", -1);						
 		#endregion
 	}
 
-	void Push(DateTime DateTime) {
+	void Push(DateTime resumeTime) {
 		#region Agora
-		DateTime time = DateTime;
-
-		PlayerPrefs.SetString("ToWait", time.ToBinary().ToString());
+		PlayerPrefs.SetString("ToWait", resumeTime.ToBinary().ToString());
 
 		// UTNotifications
-		UTNotifications.Manager.Instance.ScheduleNotification(time, "The Girl Who Sold the World", "Incoming message", 1, null, "tgwstw", -1);						
+		UTNotifications.Manager.Instance.ScheduleNotification(resumeTime, "The Girl Who Sold the World", "Incoming message", 1, null, "tgwstw", -1);						
 		#endregion
 	}
 
@@ -121,18 +117,18 @@ public partial class SoundManager : MonoBehaviour {
 		// application quit. The only shown stop is in StartFadeOut.
 		while (true){
 			// The integer Range upper bound is exclusive, so max is 2 to 6. The do-while runs
-			// while flickertemp <= max, which gives max+1 blinks per burst, that is, 3 to 7.
+			// while flickerCount <= max, which gives max+1 blinks per burst, that is, 3 to 7.
 			int max = UnityEngine.Random.Range(2, 7);
-			// flickertemp is a field, not a local, so any other code touching it changes the burst
+			// flickerCount is a field, not a local, so any other code touching it changes the burst
 			// length.
-			flickertemp = 0;
+			flickerCount = 0;
 			do {
 				MC.alpha = 0;
 				yield return new WaitForSeconds(UnityEngine.Random.Range(0.03f, 0.1f));
 				MC.alpha = 1;
 				yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.3f));
-				flickertemp += 1;
-			} while (flickertemp <= max);
+				flickerCount += 1;
+			} while (flickerCount <= max);
 			yield return new WaitForSeconds(UnityEngine.Random.Range(0.4f, 0.7f));
 		}
 		#endregion

@@ -167,17 +167,17 @@ public partial class SoundManager : MonoBehaviour {
         // today; from 01:10 on it is 01:15 tomorrow. So at 01:12 the wait is about a day, not
         // three minutes.
         if (DateTime.Now < new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 10, 0)) {
-            var temp = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0);
-            Push(temp);
+            var resumeTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0);
+            Push(resumeTime);
             // The wait is checked against the wall clock each frame, not with WaitForSeconds. This
             // means a clock change or a long suspend can end it early or late. The save above
             // already points at S2134, so a restart resumes there.
-            yield return new WaitUntil(() => DateTime.Now > (temp));
+            yield return new WaitUntil(() => DateTime.Now > resumeTime);
             StartCoroutine("S2134");
         } else {
-            var temp = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0).AddDays(1);
-            Push(temp);
-            yield return new WaitUntil(() => DateTime.Now > (temp));
+            var resumeTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0).AddDays(1);
+            Push(resumeTime);
+            yield return new WaitUntil(() => DateTime.Now > resumeTime);
             StartCoroutine("S2134");
         }
         yield return 0;
@@ -212,11 +212,11 @@ public partial class SoundManager : MonoBehaviour {
         // notification is scheduled and nothing waits in-process; the next run picks up from the
         // S2134 save.
         if (DateTime.Now < new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 10, 0)) {
-            var temp = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0);
-            DisconnectPush(temp);
+            var resumeTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0);
+            DisconnectPush(resumeTime);
         } else {
-            var temp = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0).AddDays(1);
-            DisconnectPush(temp);
+            var resumeTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0).AddDays(1);
+            DisconnectPush(resumeTime);
         }
         yield return 0;
     }
@@ -324,8 +324,8 @@ public partial class SoundManager : MonoBehaviour {
                 // The push delay is given in seconds and has to match the wait below: 1020 s is 17
                 // minutes.
                 Push(1020);
-                var temp = DateTime.Now.AddMinutes(17);
-                yield return new WaitUntil(() => DateTime.Now > (temp));
+                var resumeTime = DateTime.Now.AddMinutes(17);
+                yield return new WaitUntil(() => DateTime.Now > resumeTime);
                 StartCoroutine("S2139");
             } else
             {
@@ -336,8 +336,8 @@ public partial class SoundManager : MonoBehaviour {
                 // is followed by S2157's 7-hour loop, and 2 h + 7 h = 9 h, so the notification and
                 // the resumed S3000 line up.
                 Push(32400);
-                var temp = DateTime.Now.AddHours(2);
-                yield return new WaitUntil(() => DateTime.Now > (temp));
+                var resumeTime = DateTime.Now.AddHours(2);
+                yield return new WaitUntil(() => DateTime.Now > resumeTime);
                 StartCoroutine("S2157");
             }
         } else
@@ -480,8 +480,8 @@ public partial class SoundManager : MonoBehaviour {
             SaveGame("S2147");
             // 1440 s is 24 minutes, matching the AddMinutes(24) wait.
             Push(1440);
-            var temp = DateTime.Now.AddMinutes(24);
-            yield return new WaitUntil(() => DateTime.Now > (temp));
+            var resumeTime = DateTime.Now.AddMinutes(24);
+            yield return new WaitUntil(() => DateTime.Now > resumeTime);
             StartCoroutine("S2147");
         } else
         {
@@ -583,8 +583,8 @@ public partial class SoundManager : MonoBehaviour {
             // 29940 s is 499 minutes. That is the 90-minute wait here plus the 409-minute wait in
             // S2156, so the push lands when S3000 starts.
             Push(29940);
-            var temp = DateTime.Now.AddMinutes(90);
-            yield return new WaitUntil(() =>  DateTime.Now > (temp));
+            var resumeTime = DateTime.Now.AddMinutes(90);
+            yield return new WaitUntil(() =>  DateTime.Now > resumeTime);
             StartCoroutine("S2156");
         } else
         {
@@ -600,8 +600,8 @@ public partial class SoundManager : MonoBehaviour {
         StartCoroutine("DelayedStopBG");
         PlayLoopedAudio("COMP298L");
         // 409 minutes is the rest of the 499-minute pause scheduled by Push(29940) in S2155.
-        var temp = DateTime.Now.AddMinutes(409);
-        yield return new WaitUntil(() => DateTime.Now > (temp));
+        var resumeTime = DateTime.Now.AddMinutes(409);
+        yield return new WaitUntil(() => DateTime.Now > resumeTime);
         StartCoroutine("S3000");
     }
     IEnumerator S2157()
@@ -611,8 +611,8 @@ public partial class SoundManager : MonoBehaviour {
         PlayLoopedAudio("COMP298L");
         // Seven hours completes the 9-hour pause begun in S2137: 2 h + 7 h = 9 h, matching
         // Push(32400).
-        var temp = DateTime.Now.AddHours(7);
-        yield return new WaitUntil(() => DateTime.Now > (temp));
+        var resumeTime = DateTime.Now.AddHours(7);
+        yield return new WaitUntil(() => DateTime.Now > resumeTime);
         StartCoroutine("S3000");
     }
     //COMP303C

@@ -297,10 +297,10 @@ public partial class SoundManager : MonoBehaviour
                 // the ten hours used for the wait below, so the notification and the resume time
                 // agree.
                 Push(36000);
-                var S4000 = DateTime.Now.AddHours(10);
+                var resumeTime = DateTime.Now.AddHours(10);
                 // The wait polls the wall clock every frame, so it only finishes while the app
                 // keeps running; a closed app picks up from the saved S4000 instead.
-                yield return new WaitUntil(() => DateTime.Now > S4000);
+                yield return new WaitUntil(() => DateTime.Now > resumeTime);
                 StartCoroutine("S4000");
             }
             else
@@ -308,10 +308,10 @@ public partial class SoundManager : MonoBehaviour
                 SaveGame("S4000");
                 // Today's 05:48 plus one day, so the target is always tomorrow morning, even just
                 // after midnight. For example, 23:30 on the 4th gives 05:48 on the 5th.
-                var S4000 = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 5, 48, 0)
+                var resumeTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 5, 48, 0)
                     .AddDays(1);
-                Push(S4000);
-                yield return new WaitUntil(() => DateTime.Now > S4000);
+                Push(resumeTime);
+                yield return new WaitUntil(() => DateTime.Now > resumeTime);
                 StartCoroutine("S4000");
             }
         }
@@ -323,8 +323,8 @@ public partial class SoundManager : MonoBehaviour
             {
                 SaveGame("S4042");
                 Push(36000);
-                var S4042 = DateTime.Now.AddHours(10);
-                yield return new WaitUntil(() => DateTime.Now > S4042);
+                var resumeTime = DateTime.Now.AddHours(10);
+                yield return new WaitUntil(() => DateTime.Now > resumeTime);
                 StartCoroutine("S4042");
             }
             else
@@ -332,10 +332,10 @@ public partial class SoundManager : MonoBehaviour
                 SaveGame("S4042");
                 // Today's 09:48 plus one day; for example, 14:00 on the 4th gives 09:48 on the
                 // 5th.
-                var S4042 = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 9, 48, 0)
+                var resumeTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 9, 48, 0)
                     .AddDays(1);
-                Push(S4042);
-                yield return new WaitUntil(() => DateTime.Now > S4042);
+                Push(resumeTime);
+                yield return new WaitUntil(() => DateTime.Now > resumeTime);
                 StartCoroutine("S4042");
             }
         }

@@ -447,8 +447,7 @@ public partial class SoundManager : MonoBehaviour
         GameObject.FindGameObjectWithTag("SoundManager").GetComponent<TimeCounter>().ForceSave();
         // The short pause lets the forced save land before MinutesPlayed is read back.
         yield return new WaitForSeconds(0.2f);
-        float Time;
-        Time = PlayerPrefs.GetFloat("MinutesPlayed");
+        float minutesPlayed = PlayerPrefs.GetFloat("MinutesPlayed");
         // The event is sent only when TimeSent holds "1true"; the line below always writes "true",
         // so the value stored here never passes this check on a later run.
         if (PlayerPrefs.GetString("TimeSent") == "1true")
@@ -456,7 +455,7 @@ public partial class SoundManager : MonoBehaviour
             // The stored value is read from MinutesPlayed but sent under the key TimeInHours with
             // no conversion.
             Analytics.CustomEvent("TotalPlayTime", new Dictionary<string, object> {
-            { "TimeInHours", Time },
+            { "TimeInHours", minutesPlayed },
             });
 
         }
@@ -480,19 +479,19 @@ public partial class SoundManager : MonoBehaviour
     /// </summary>
     IEnumerator TextFileDownload()
     {
-        WWW arr = new WWW("https://studio.example/TGWSTW/english.txt");
-        yield return arr;
-        if (arr.error != null)
+        WWW download = new WWW("https://studio.example/TGWSTW/english.txt");
+        yield return download;
+        if (download.error != null)
         {
-            print("Cannot download text: " + arr.error);
+            print("Cannot download text: " + download.error);
         }
         else
         {
             // Splits on newline only, so a file saved with CRLF endings leaves a carriage return
             // at the end of each line.
-            text = arr.text.Split(char.Parse("\n"));
+            text = download.text.Split('\n');
         }
-        arr.Dispose();
+        download.Dispose();
     }
 
     #endregion

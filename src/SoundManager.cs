@@ -26,7 +26,7 @@ public partial class SoundManager : MonoBehaviour {
     private string toption1, toption2, toption3, toption4;
     private bool scrolling = false, canClick = false;
     private string idleSegment;
-    private int flickertemp;
+    private int flickerCount;
 
     [Header("Hunting Game")]
     public GameObject HuntingMainPanel;
@@ -164,13 +164,11 @@ public partial class SoundManager : MonoBehaviour {
         // result is only logged.
         if (DateTime.Now < new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 10, 0))
         {
-            var diff = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0);
-            Debug.Log(diff);
+            Debug.Log(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0));
         }
         else
         {
-            var diff = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0).AddDays(1);
-            Debug.Log(diff);
+            Debug.Log(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 1, 15, 0).AddDays(1));
         }
         // Resets the time scale in case the previous scene was left paused at 0.
         Time.timeScale = 1;
@@ -258,20 +256,20 @@ public partial class SoundManager : MonoBehaviour {
         TasksPanel.SetActive(true);
         // FindGameObjectsWithTag returns only active objects. Destroy takes effect at the end of
         // the frame, so childCount still counts the old buttons until then.
-        GameObject[] TaskList = GameObject.FindGameObjectsWithTag("TaskListOption");
-        foreach (GameObject A in TaskList)
+        GameObject[] taskButtons = GameObject.FindGameObjectsWithTag("TaskListOption");
+        foreach (GameObject taskButton in taskButtons)
         {
-            Destroy(A.gameObject);
+            Destroy(taskButton);
         }
         CloseTOTL();
         TasksPanel.GetComponent<CanvasGroup>().alpha = 1;
     }
     public void ClearTaskListWOC()
     {
-        GameObject[] TaskList = GameObject.FindGameObjectsWithTag("TaskListOption");
-        foreach (GameObject A in TaskList)
+        GameObject[] taskButtons = GameObject.FindGameObjectsWithTag("TaskListOption");
+        foreach (GameObject taskButton in taskButtons)
         {
-            Destroy(A);
+            Destroy(taskButton);
         }
     }
 
@@ -305,9 +303,8 @@ public partial class SoundManager : MonoBehaviour {
         // makes Convert throw.
         if (PlayerPrefs.HasKey("ToWait"))
         {
-            Int64 b = Convert.ToInt64(PlayerPrefs.GetString("ToWait"));
-            DateTime temp = System.DateTime.FromBinary(b);
-            if (DateTime.Now > temp)
+            DateTime resumeTime = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("ToWait")));
+            if (DateTime.Now > resumeTime)
             {
                 StartCoroutine("Connect");
             }
