@@ -20,8 +20,8 @@ public class MelodyCrypto : MonoBehaviour
 	/// entries of the same sequence.
 	/// </summary>
 	public string[] SoundList = new string[9];
-	private string tempString;
-	private int lasttemp, temp;
+	private string directionName;
+	private int lastDirection, direction;
 
 	public float checkingTime;
 	public bool isChecking;
@@ -68,29 +68,29 @@ public class MelodyCrypto : MonoBehaviour
 			{
 				// Range(1,5) gives 1 to 4. Repeating the draw when it matches the previous value
 				// means no direction appears twice in a row.
-				temp = Random.Range (1,5);
-				Debug.Log (temp);
+				direction = Random.Range (1,5);
+				Debug.Log (direction);
 			}
-			while (temp == lasttemp);
-			lasttemp = temp;
+			while (direction == lastDirection);
+			lastDirection = direction;
 			
-			if (temp == 1)
+			if (direction == 1)
 			{
-				tempString = "top";
+				directionName = "top";
 			}
-			else if (temp == 2)
+			else if (direction == 2)
 			{
-				tempString = "right";
+				directionName = "right";
 			}
-			else if (temp == 3)
+			else if (direction == 3)
 			{
-				tempString = "bottom";
+				directionName = "bottom";
 			}
-			else if (temp == 4)
+			else if (direction == 4)
 			{
-				tempString = "left";
+				directionName = "left";
 			}
-			SoundList[i] = tempString;
+			SoundList[i] = directionName;
 		}
 	}
 	
@@ -118,14 +118,14 @@ public class MelodyCrypto : MonoBehaviour
 	/// 99 plays the wrong-answer clip and 100 plays the success clip with all four buttons lit. Any
 	/// other value is an index into SoundList.
 	/// </summary>
-	void PlayAudio (int nubmer)
+	void PlayAudio (int number)
 	{
 		AudioSource SelectedAS = SelectAS();
-		if (nubmer == 99)
+		if (number == 99)
 		{
 			SelectedAS.clip = Resources.Load("Audio (OGG)/melodycrypto_wrong") as AudioClip;
 		}
-		else if (nubmer == 100)
+		else if (number == 100)
 		{
 			SelectedAS.clip = Resources.Load("Audio (OGG)/melodycrypto_right") as AudioClip;
 			StartCoroutine("LightButton", Top);
@@ -134,22 +134,22 @@ public class MelodyCrypto : MonoBehaviour
 			StartCoroutine("LightButton", Left);
 
 		}
-		else if (SoundList [nubmer] == "top")
+		else if (SoundList [number] == "top")
 		{
 			SelectedAS.clip = Resources.Load("Audio (OGG)/melodycrypto1a") as AudioClip;
 			StartCoroutine("LightButton", Top);
 		}
-		else if (SoundList [nubmer] == "right")
+		else if (SoundList [number] == "right")
 		{
 			SelectedAS.clip = Resources.Load("Audio (OGG)/melodycrypto1b") as AudioClip;
 			StartCoroutine("LightButton", Right);
 		}
-		else if (SoundList [nubmer] == "bottom")
+		else if (SoundList [number] == "bottom")
 		{
 			SelectedAS.clip = Resources.Load("Audio (OGG)/melodycrypto1c") as AudioClip;
 			StartCoroutine("LightButton", Bottom);
 		}
-		else if (SoundList [nubmer] == "left")
+		else if (SoundList [number] == "left")
 		{
 			SelectedAS.clip = Resources.Load("Audio (OGG)/melodycrypto1d") as AudioClip;
 			StartCoroutine("LightButton", Left);
@@ -245,8 +245,8 @@ public class MelodyCrypto : MonoBehaviour
 	}
 	public void StartMelodyCrypto ()
 	{
-		temp = 0;
-		lasttemp = 0;
+		direction = 0;
+		lastDirection = 0;
 		
 		topClicked = false;
 		rightClicked = false;
