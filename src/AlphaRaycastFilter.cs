@@ -14,7 +14,7 @@ public class AlphaRaycastFilter : MonoBehaviour, ICanvasRaycastFilter
 	void Awake()
 	{
 		rectTransform = transform as RectTransform;
-		image = GetComponent<UnityEngine.UI.Image>();
+		image = GetComponent<Image>();
 	}
 
 

@@ -71,7 +71,6 @@ public class OpenBeansCircle : MonoBehaviour {
 				);
 			Closest = null;
 			float distance = Mathf.Infinity;
-			Vector3 position = transform.position;
 
 			// Picks the placeholder whose world position is nearest by squared distance, which
 			// orders the same as true distance. With an empty PlaceHolders array, Closest stays
@@ -110,7 +109,6 @@ public class OpenBeansCircle : MonoBehaviour {
 		// moves.
 		StartingClosest = null;
 		float distance = Mathf.Infinity;
-		Vector3 position = transform.position;
 		
 		foreach (GameObject g in PlaceHolders)
 		{

@@ -177,7 +177,7 @@ public class SafeAction : MonoBehaviour {
     {
         // Resumes play after a re-enable only while the manager still reports the challenge as
         // active.
-        if (SAM.GetComponent<SafeActionManager>().isDoingSafeAction == true)
+        if (SAM.isDoingSafeAction == true)
         {
             StartCoroutine(DelayedStartLevel());
         }
@@ -421,37 +421,37 @@ public class SafeAction : MonoBehaviour {
         yield return new WaitForSeconds(11.6f);
         if (i == 1)
         {
-            foreach(GameObject O in ToDelete1)
+            foreach (GameObject letter in ToDelete1)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         else if (i == 2)
         {
-            foreach (GameObject O in ToDelete2)
+            foreach (GameObject letter in ToDelete2)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         else if (i == 3)
         {
-            foreach (GameObject O in ToDelete3)
+            foreach (GameObject letter in ToDelete3)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         else if (i == 4)
         {
-            foreach (GameObject O in ToDelete4)
+            foreach (GameObject letter in ToDelete4)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         else if(i == 5)
         {
-            foreach (GameObject O in ToDelete5)
+            foreach (GameObject letter in ToDelete5)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
     }
@@ -459,37 +459,37 @@ public class SafeAction : MonoBehaviour {
     {
         if (i == 1)
         {
-            foreach (GameObject O in ToDelete1)
+            foreach (GameObject letter in ToDelete1)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         else if (i == 2)
         {
-            foreach (GameObject O in ToDelete2)
+            foreach (GameObject letter in ToDelete2)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         else if (i == 3)
         {
-            foreach (GameObject O in ToDelete3)
+            foreach (GameObject letter in ToDelete3)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         else if (i == 4)
         {
-            foreach (GameObject O in ToDelete4)
+            foreach (GameObject letter in ToDelete4)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         else if (i == 5)
         {
-            foreach (GameObject O in ToDelete5)
+            foreach (GameObject letter in ToDelete5)
             {
-                Destroy(O);
+                Destroy(letter);
             }
         }
         yield return 0;

@@ -103,7 +103,7 @@ public class TextImporter : MonoBehaviour
     {
         // Every line skips its first 6 characters, a fixed-width prefix before the value. A line
         // shorter than 6 characters throws here and in every loader below.
-        Manager.saveGameText = text[saveGameLine - 1].Substring(6, (text[saveGameLine - 1].Length) - 6); ;          
+        Manager.saveGameText = text[saveGameLine - 1].Substring(6, (text[saveGameLine - 1].Length) - 6);          
     }
 
 	void LoadTexts()
@@ -111,10 +111,10 @@ public class TextImporter : MonoBehaviour
 		for (int i = 0; i < Texts.Length; i++)
 		{
 
-			string example1 = text[Texts[i].Line - 1];
+			string line = text[Texts[i].Line - 1];
 			// Turns the two-character sequence backslash-n in the file into a real line break.
-			example1 = example1.Replace("\\n", "\n");
-			Texts[i].TextHolder.text = example1.Substring(6, (example1.Length) - 6); ;
+			line = line.Replace("\\n", "\n");
+			Texts[i].TextHolder.text = line.Substring(6, (line.Length) - 6);
 		}
 
 	}
@@ -123,18 +123,18 @@ public class TextImporter : MonoBehaviour
 	{
 		// The email uses three consecutive lines: header at Line, body at Line+1, footer at
 		// Line+2.
-		string example1 = text[EmailText.Line - 1];
-		example1 = example1.Replace("\\n", "\n");
-		EmailText.Email.HeaderText = example1.Substring(6, (example1.Length) - 6);
+		string headerLine = text[EmailText.Line - 1];
+		headerLine = headerLine.Replace("\\n", "\n");
+		EmailText.Email.HeaderText = headerLine.Substring(6, (headerLine.Length) - 6);
 
 
-		string example2 = text[(EmailText.Line + 1) - 1];
-		example2 = example2.Replace("\\n", "\n");
-		EmailText.Email.BodyText = example2.Substring(6, (example2.Length) - 6);
+		string bodyLine = text[(EmailText.Line + 1) - 1];
+		bodyLine = bodyLine.Replace("\\n", "\n");
+		EmailText.Email.BodyText = bodyLine.Substring(6, (bodyLine.Length) - 6);
 
-		string example3 = text[(EmailText.Line + 2) - 1];
-		example3 = example3.Replace("\\n", "\n");
-		EmailText.Email.FooterText = example3.Substring(6, (example3.Length) - 6);
+		string footerLine = text[(EmailText.Line + 2) - 1];
+		footerLine = footerLine.Replace("\\n", "\n");
+		EmailText.Email.FooterText = footerLine.Substring(6, (footerLine.Length) - 6);
 
 	}
 
