@@ -558,7 +558,7 @@ public partial class SoundManager : MonoBehaviour {
 
         // If the player picks steps while narration is still playing, wait for it to end so the
         // steps line does not cut in over it.
-        if (AS.isPlaying){ yield return new WaitUntil(() => isMainPlaying());; } // player selected a number while hunter was walking..."on my way to a fresh caribou herd."
+        if (AS.isPlaying){ yield return new WaitUntil(() => isMainPlaying()); } // player selected a number while hunter was walking..."on my way to a fresh caribou herd."
 
         PlayLoopedAudio("COMP367"); // "focused on finding a herd I can hunt for food."
 
